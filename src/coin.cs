@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class coin : MonoBehaviour {
+	private static coin instance;
+	
+	public static coin Instance
+	{
+		get
+		{
+			return instance;
+		}
+	}
+	
+	void Awake()
+	{
+		if(instance != null && instance != this)
+		{
+			Destroy(this.gameObject);
+			return;    
+		}
+		else
+		{
+			instance = this;
+		}
+		DontDestroyOnLoad(this.gameObject);
+	}
+	
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}
