@@ -19,8 +19,6 @@ namespace UnityEngine
 
 		static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 
-		public override string ToString() => "(" + x + ", " + y + ", " + z + ")";
-
 		// Turns v by the unit quaternion q.
 		internal static Vector3 Rotate(Quaternion q, Vector3 v)
 		{
