@@ -72,7 +72,7 @@ public abstract class GameTest
 	}
 
 	// The visible Yoyo model.
-	protected static Transform Yoyo => UnityEngine.Object.FindObjectsOfType<YoyoCollisionController>().Single().transform;
+	protected static Transform Yoyo => Find<YoyoCollisionController>().transform;
 
 	// A clone of the prefab placed on Yoyo, and the frame in which they meet.
 	protected static GameObject Meet(Transform prefab)

@@ -71,7 +71,7 @@ public class RunTests : GameTest
 		Assert.Equal(85f, YoyoState.YenergyBar);
 		Assert.Equal(4, YoyoState.YfatnessLevel);
 		Assert.Equal((100f / 90f * 50 + 8) / 50, YoyoState.Yspeed, 4);
-		Assert.True(Yoyo.name == "Yoyo_Fat4");
+		Assert.Equal("Yoyo_Fat4", Yoyo.name);
 	}
 
 	[Fact]
