@@ -177,6 +177,7 @@ public class MenuTests : GameTest
 		Assert.Equal(9, sounds.Length);
 		Click("Button Option");
 		Click("Button Return");
+		Assert.Equal(sounds, UnityEngine.Object.FindObjectsOfType<AudioSource>());
 		StartRun();
 		Assert.Equal(sounds, UnityEngine.Object.FindObjectsOfType<AudioSource>());
 	}
