@@ -123,7 +123,7 @@ public class EnergyController : MonoBehaviour {
 	}
 
 	private void increaseGameDifficulty() {
-		if(currDistanceDifficultyIncrease >= ENERGY_BURNOFF_DISTANCE) {
+		if(currDistanceDifficultyIncrease >= DIFFICULTY_INCREASE_DISTANCE) {
 			increaseDifficultyPercentage();
 			currDistanceDifficultyIncrease = 0;
 		}
@@ -213,7 +213,7 @@ public class EnergyController : MonoBehaviour {
 			Transform healthyFood = createdMovableFoodList[count] as Transform;
 			//if healthy food is behind the camera, destroy
 			if(healthyFood.position.x < yoyoBackwardPosition) {
-				createdMovableFoodList.RemoveAt(count);
+				createdMovableFoodList.RemoveAt(count--);
 				print ("Destroy: " + healthyFood.gameObject.name);
 				Destroy(healthyFood.gameObject);
 			}

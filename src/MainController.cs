@@ -318,7 +318,7 @@ public class MainController : MonoBehaviour
 				resetYoyoFoodCollection();
 				Application.LoadLevel ("Win");
 			}
-			if (stageFail) {
+			else if (stageFail) {
 				calculateCoinCount ();
 				int distance = (int)YoyoState.Ydistance;
 				print ("##### GAME OVER #####" + distance);

@@ -61,7 +61,9 @@ public class YoyoController : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        handleKeyboardInput();
+        if(!isPaused) {
+            handleKeyboardInput();
+        }
         handleYoyoFatnessChange();
     }
 
@@ -233,6 +235,7 @@ public class YoyoController : MonoBehaviour {
 				
 			}
 			
+			GUILayout.EndVertical();
 			GUILayout.EndArea();
 
 		}
@@ -249,6 +252,7 @@ public class YoyoController : MonoBehaviour {
 				
 			}
 			
+			GUILayout.EndVertical();
 			GUILayout.EndArea();
 		}
 	}

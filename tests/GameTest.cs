@@ -25,6 +25,7 @@ public abstract class GameTest
 			field.SetValue(null, value);
 		UnityEngine.Random.InitState(1);
 		Console.SetOut(output);
+		Console.SetError(output);
 		Scenes.Register();
 		Load("MainMenu");
 	}

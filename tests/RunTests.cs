@@ -110,8 +110,13 @@ public class RunTests : GameTest
 		Run(200);
 		Assert.Equal(distance, YoyoState.Ydistance);
 		Assert.Equal(spawned, Clones(""));
+		Key(KeyCode.LeftArrow);
+		Key(KeyCode.Space);
+		Assert.Equal(1, Find<YoyoController>().getYoyoCurrentLane());
+		Assert.False(Played("turnsound") || Played("jumpsound"));
 		Click("Button ");
 		Assert.True(YoyoState.Ydistance > distance);
+		Assert.DoesNotContain("GUI Error", output.ToString());
 	}
 
 	[Fact]

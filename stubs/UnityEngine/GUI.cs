@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (not the engine itself): the immediate-mode GUI. Nothing is drawn:
 // each Label, Button, Box and TextField call adds one entry, "Kind text", to this frame's screen.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -113,16 +114,29 @@ namespace UnityEngine
 
 	public static class GUILayout
 	{
+		// Vertical groups open in the current area.
+		static int vertical;
+
 		public static void BeginArea(Rect screenRect)
 		{
 		}
 
 		public static void BeginVertical(params GUILayoutOption[] options)
 		{
+			vertical++;
+		}
+
+		public static void EndVertical()
+		{
+			vertical--;
 		}
 
 		public static void EndArea()
 		{
+			if (vertical == 0)
+				return;
+			vertical = 0;
+			throw new InvalidOperationException("GUI Error: Begin and End layout calls do not match");
 		}
 
 		public static GUILayoutOption Height(float height)
