@@ -184,7 +184,7 @@ public class EnergyController : MonoBehaviour {
 	}
 
 	private void createObject(Transform transform, float position, float positionOffset, bool movable) {
-		Transform obtainedTransform = Instantiate(transform) as Transform;
+		Transform obtainedTransform = Instantiate(transform);
 		// Moves the instance 50 forward along x, to height 25 plus offset (coins float 3.7 higher)
 		// and sideways to the lane along z.
 		obtainedTransform.Translate(FORWARD_POSITION, Y_POSITION+positionOffset, position);

@@ -152,7 +152,7 @@ public class EnvironmentController : MonoBehaviour {
 			adjustedPosition = position + (randomRange % POSITION_RANGE) + positionOffset;
 		}
 
-		Transform obtainedTransform = Instantiate(transform) as Transform;
+		Transform obtainedTransform = Instantiate(transform);
 		// Places the instance 300 ahead along x, at height 25, and sideways along z by the
 		// adjusted amount.
 		obtainedTransform.Translate(FORWARD_POSITION, Y_POSITION, adjustedPosition);

@@ -125,7 +125,7 @@ public class MainController : MonoBehaviour
 
 		die = GameObject.FindGameObjectWithTag("diesound");
 		if(die==null){
-			die=Instantiate(DIE) as GameObject;
+			die=Instantiate(DIE);
 		}
 
 		Time.timeScale = 1;
@@ -348,7 +348,7 @@ public class MainController : MonoBehaviour
 		roadList = new LinkedList<Transform> ();
 		
 		for (int i=0; i<NUMBER_OF_ROADS; i++) {
-			Transform road = (Instantiate (roadPrefab)) as Transform;
+			Transform road = Instantiate (roadPrefab);
 			
 			if (i > 0) {
 				road.Translate (roadList.Last.Value.renderer.bounds.size.x + roadList.Last.Value.localPosition.x-ROAD_EDGE_OFFSET*NUMBER_OF_ROADS, 0.0f, ROAD_POSITION_OFFSET);			
@@ -391,7 +391,7 @@ public class MainController : MonoBehaviour
 		if (dx<cx) {
 			roadList.Remove (road);
 			Destroy (road.gameObject);
-			Transform newRoad = (Instantiate (roadPrefab)) as Transform;
+			Transform newRoad = Instantiate (roadPrefab);
 			
 			newRoad.Translate (roadLast.renderer.bounds.size.x + roadLast.localPosition.x-ROAD_EDGE_OFFSET*NUMBER_OF_ROADS, 0.0f, ROAD_POSITION_OFFSET);
 			

@@ -25,7 +25,7 @@ public class MainMenu : MonoBehaviour
 		YoyoState.YsPills=PlayerPrefs.GetInt("YsPills",0);
 		obj = GameObject.FindGameObjectWithTag("buttonsound");
 		if(obj==null){
-			obj=Instantiate(obje) as GameObject;
+			obj=Instantiate(obje);
 		}
 	}
 	

@@ -223,7 +223,7 @@ public class YoyoController : MonoBehaviour {
 	void OnGUI (){
 		if(!isPaused){
 			GUI.skin = Pause;
-			GUILayout.BeginArea(new Rect((float)(Screen.width-100),(float)0,(float)100,(float)100));
+			GUILayout.BeginArea(new Rect(Screen.width-100,0,100,100));
 			GUILayout.BeginVertical();
 			
 			if(GUILayout.Button(string.Empty,GUILayout.Height(100))) {
@@ -241,7 +241,7 @@ public class YoyoController : MonoBehaviour {
 		}
 		else{
 			GUI.skin = Resume;
-			GUILayout.BeginArea(new Rect((float)(Screen.width-100),(float)0,(float)100,(float)100));
+			GUILayout.BeginArea(new Rect(Screen.width-100,0,100,100));
 			GUILayout.BeginVertical();
 			
 			if(GUILayout.Button(string.Empty,GUILayout.Height(100))) {
