@@ -40,12 +40,12 @@ public class MainController : MonoBehaviour
 	private GameObject die;
 
 	private void DisplayCoinsCount(){
-		GUI.Label (new Rect (Screen.width - 150, 15, PILL_EFFECT_DISTANCE, ARTIFICIAL_SPEED_UP_FACTOR), texture);
+		GUI.Label (new Rect (Screen.width - 150, 15, 100, 50), texture);
 		GUIStyle guiStyle = new GUIStyle (); 
 		guiStyle.fontSize = 30; 
 		guiStyle.fontStyle = FontStyle.Bold; 
 		guiStyle.normal.textColor = Color.yellow; 
-		Rect rt2 = new Rect(Screen.width - 95, 20, PILL_EFFECT_DISTANCE, ARTIFICIAL_SPEED_UP_FACTOR);
+		Rect rt2 = new Rect(Screen.width - 95, 20, 100, 50);
 		GUI.Label (rt2, YoyoState.Ycoins.ToString(), guiStyle);
 	}
 
@@ -58,7 +58,7 @@ public class MainController : MonoBehaviour
 		guiStyle.fontSize = 30; 
 		guiStyle.fontStyle = FontStyle.Bold; 
 		guiStyle.normal.textColor = Color.yellow; 
-		Rect rt3 = new Rect(745, 15, PILL_EFFECT_DISTANCE, ARTIFICIAL_SPEED_UP_FACTOR);
+		Rect rt3 = new Rect(745, 15, 100, 50);
 		GUI.Label (rt3, ((int)YoyoState.Ydistance).ToString(), guiStyle);
 	}
 
@@ -68,21 +68,21 @@ public class MainController : MonoBehaviour
 			guiStyle2.fontSize = 20; 
 			guiStyle2.fontStyle = FontStyle.Bold; 
 			guiStyle2.normal.textColor = Color.gray; 
-			Rect rt4 = new Rect(655, 60, PILL_EFFECT_DISTANCE, ARTIFICIAL_SPEED_UP_FACTOR);
+			Rect rt4 = new Rect(655, 60, 100, 50);
 			GUI.Label (rt4, stageInfo, guiStyle2);
 
 			GUIStyle guiStyle = new GUIStyle (); 
 			guiStyle.fontSize = 30; 
 			guiStyle.fontStyle = FontStyle.Bold; 
 			guiStyle.normal.textColor = Color.yellow; 
-			Rect rt = new Rect(Screen.width - 180, 85, PILL_EFFECT_DISTANCE, ARTIFICIAL_SPEED_UP_FACTOR);
+			Rect rt = new Rect(Screen.width - 180, 85, 100, 50);
 			GUI.Label (rt, "Healthy", guiStyle2);
-			Rect rt2 = new Rect(Screen.width - 95, 80, PILL_EFFECT_DISTANCE, ARTIFICIAL_SPEED_UP_FACTOR);
+			Rect rt2 = new Rect(Screen.width - 95, 80, 100, 50);
 			GUI.Label (rt2, YoyoState.YhealthyCollection.ToString(), guiStyle);
 			if (showUnhealthy) {
-				Rect rt5 = new Rect(Screen.width - 203, 145, PILL_EFFECT_DISTANCE, ARTIFICIAL_SPEED_UP_FACTOR);
+				Rect rt5 = new Rect(Screen.width - 203, 145, 100, 50);
 				GUI.Label (rt5, "Unhealthy", guiStyle2);
-				Rect rt6 = new Rect(Screen.width - 95, 140, PILL_EFFECT_DISTANCE, ARTIFICIAL_SPEED_UP_FACTOR);
+				Rect rt6 = new Rect(Screen.width - 95, 140, 100, 50);
 				GUI.Label (rt6, YoyoState.YunhealthyCollection.ToString(), guiStyle);
 			}
 		}
@@ -101,9 +101,9 @@ public class MainController : MonoBehaviour
 		guiStyle.fontSize = 20; 
 		guiStyle.fontStyle = FontStyle.Bold; 
 		guiStyle.normal.textColor = Color.green; 
-		Rect rt = new Rect(100, 20, PILL_EFFECT_DISTANCE, ARTIFICIAL_SPEED_UP_FACTOR);
-		Rect rt2 = new Rect (390, 20, PILL_EFFECT_DISTANCE, ARTIFICIAL_SPEED_UP_FACTOR);
-		Rect rt3 = new Rect (655, 20, PILL_EFFECT_DISTANCE, ARTIFICIAL_SPEED_UP_FACTOR);
+		Rect rt = new Rect(100, 20, 100, 50);
+		Rect rt2 = new Rect (390, 20, 100, 50);
+		Rect rt3 = new Rect (655, 20, 100, 50);
 		GUI.Label (rt, "Energy", guiStyle);
 		GUI.Label (rt2, "Speed", guiStyle);
 		GUI.Label (rt3, "Distance", guiStyle);
@@ -147,7 +147,7 @@ public class MainController : MonoBehaviour
 
 	private void usePills(){
 		if (YoyoState.YdPills != 0) {
-			YoyoState.Ydistance+= YoyoState.YdPills*100;
+			YoyoState.Ydistance+= YoyoState.YdPills*PILL_EFFECT_DISTANCE;
 			YoyoState.YdPills=0;
 			PlayerPrefs.SetInt ("YdPills",0);
 		}
