@@ -32,7 +32,7 @@ public class DistanceBar : MonoBehaviour
         Distance = YoyoState.Ydistance;
         // Example: a distance of 2500 gives 150 * 2500 / 10000 = 37.5, which is truncated to 37
         // pixels.
-        UpdateDistance(@Distance);
+        UpdateDistance(Distance);
     }
 
     //Alignment is in top-left corner

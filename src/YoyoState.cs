@@ -10,7 +10,7 @@ public class YoyoState : MonoBehaviour
 
 	//Game speed, slows, acceleration , distance variables
 	 public static float Ydistance;
-	 public static float Yspeed = 1.11111112f;
+	 public static float Yspeed = 100.0f / 90.0f;
 
 	 public static bool YspeedDrop;
 	 public static bool YspeedRise;

@@ -31,7 +31,7 @@ public class fail : MonoBehaviour
 			YoyoState.YsPills = PlayerPrefs.GetInt("YsPills",0);
 
 			YoyoState.Ydistance = 0.0f;
-			YoyoState.Yspeed = 1.11111112f;
+			YoyoState.Yspeed = 100.0f / 90.0f;
 			YoyoState.YspeedDrop = false;
 			YoyoState.YspeedRise = false;
 			YoyoState.YgameTime = 0.0f;
