@@ -13,7 +13,7 @@ public class MainMenu : MonoBehaviour
 	/// The music play when select different buttons.
 	/// </summary>
 	public GameObject obje;
-	GameObject obj;
+	GameObject soundobj;
 	/// <summary>
 	/// Sets up scene, load usefl pills bought from shop or 0.
 	/// </summary>
@@ -23,9 +23,9 @@ public class MainMenu : MonoBehaviour
 		YoyoState.YePills=PlayerPrefs.GetInt("YePills",0);
 		YoyoState.YrPills=PlayerPrefs.GetInt("YrPills",0);
 		YoyoState.YsPills=PlayerPrefs.GetInt("YsPills",0);
-		obj = GameObject.FindGameObjectWithTag("buttonsound");
-		if(obj==null){
-			obj=Instantiate(obje);
+		soundobj = GameObject.FindGameObjectWithTag("buttonsound");
+		if(soundobj==null){
+			soundobj=Instantiate(obje);
 		}
 	}
 	
@@ -45,7 +45,7 @@ public class MainMenu : MonoBehaviour
 		int cx = Screen.width/3-100;
 		if(GUI.Button (new Rect(cx, 420, 250, 50),"Start game"))
 		{
-			obj.audio.Play();
+			soundobj.audio.Play();
 			YoyoState.Ydistance=0.0f;
 			YoyoState.Yspeed=100.0f/ 90.0f;
 			YoyoState.YspeedDrop=false;
@@ -78,22 +78,22 @@ public class MainMenu : MonoBehaviour
 
 		else if(GUI.Button (new Rect(cx, 480, 250, 50),"Ranking list"))
 		{
-			obj.audio.Play();
+			soundobj.audio.Play();
 			Application.LoadLevel("Ranking");
 		}
 		else if(GUI.Button (new Rect(cx, 540, 250, 50),"Option"))
 		{
-			obj.audio.Play();
+			soundobj.audio.Play();
 			Application.LoadLevel("Option");
 		}
 		else if(GUI.Button (new Rect(cx, 600, 250, 50),"Shop"))
 		{
-			obj.audio.Play();
+			soundobj.audio.Play();
 			Application.LoadLevel("Shop");
 		}
 		else if(GUI.Button (new Rect(cx, 660, 250, 50),"Backstory"))
 		{
-			obj.audio.Play();
+			soundobj.audio.Play();
 			Application.LoadLevel("Page1");
 		}
 		else if(GUI.Button (new Rect(cx, 720, 250, 50),"Exit"))

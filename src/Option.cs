@@ -9,7 +9,7 @@ public class Option : MonoBehaviour {
 	public static string musictext = "OFF";
 	public static string soundtext = "OFF";
 	public static string modetext = "COMMON";
-	GameObject obj;
+	GameObject musicobj;
 	GameObject soundobj;
 	GameObject dieobj;
 	GameObject healthyobj;
@@ -22,7 +22,7 @@ public class Option : MonoBehaviour {
 	public bool common=true;
 	// Use this for initialization
 	void Start () {
-		obj = GameObject.FindGameObjectWithTag("music");
+		musicobj = GameObject.FindGameObjectWithTag("music");
 		soundobj = GameObject.FindGameObjectWithTag("buttonsound");
 		dieobj = GameObject.FindGameObjectWithTag("diesound");
 		healthyobj = GameObject.FindGameObjectWithTag("healthysound");
@@ -43,11 +43,11 @@ public class Option : MonoBehaviour {
 		if(GUI.Button(new Rect(Screen.width/2,Screen.height/2-160,200,50),musictext))
 		{
 			if(music){
-				obj.audio.Pause();
+				musicobj.audio.Pause();
 				musictext="ON";
 				music=false;
 			} else {
-				obj.audio.Play();
+				musicobj.audio.Play();
 				musictext="OFF";
 				music=true;
 			}
