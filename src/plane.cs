@@ -3,7 +3,7 @@ using UnityEngine;
 public class plane : UnityEngine.MonoBehaviour {
 	public GUISkin skin;
 	public Texture texture;
-	string butttex2 = "5 Coins";
+	string pricetext = "5 Coins";
 
 	 GameObject soundobj;
 
@@ -21,17 +21,8 @@ public class plane : UnityEngine.MonoBehaviour {
 
 
 		GUI.skin = skin;
-		string numofCoins;
-
-		int sumcoins = PlayerPrefs.GetInt ("sumcoins", 0);
-		
-		numofCoins = sumcoins.ToString ();
 		int numcoins = PlayerPrefs.GetInt ("sumcoins", 0);
-
-		int item2;
-		int item3;
-		int item4;
-		int item5;
+		string numofCoins = numcoins.ToString ();
 
 		GUI.Label (new Rect (Screen.width / 2, 100, 250, 50), texture);
 		GUI.Label (new Rect (Screen.width / 2 + 70, 100, 250, 50), numofCoins);
@@ -45,52 +36,49 @@ public class plane : UnityEngine.MonoBehaviour {
 			
 		}
 		//case R
-		if (GUI.Button (new Rect (Screen.width / 4 - 20, 420, 200, 50), butttex2)) {   
+		if (GUI.Button (new Rect (Screen.width / 4 - 20, 420, 200, 50), pricetext)) {   
 			if ( numcoins >= 5 ) {
 				
 				PlayerPrefs.SetInt("sumcoins",numcoins - 5);
 				
-				int temp1 = PlayerPrefs.GetInt("sumcoins",0); 
-				numofCoins = temp1.ToString();
+				numofCoins = PlayerPrefs.GetInt("sumcoins",0).ToString();
 				
 				soundobj.audio.Play();
 
-				item2 = PlayerPrefs.GetInt("YrPills",0);
-				PlayerPrefs.SetInt("YrPills",item2 + 1);
+				int rPills = PlayerPrefs.GetInt("YrPills",0);
+				PlayerPrefs.SetInt("YrPills",rPills + 1);
 				
 			}
 			
 		}
 
 		//case S
-		if (GUI.Button (new Rect (Screen.width / 4 + 190, 420, 200, 50), butttex2)) {   
+		if (GUI.Button (new Rect (Screen.width / 4 + 190, 420, 200, 50), pricetext)) {   
 			if ( numcoins >= 5 ) {
 				
 				PlayerPrefs.SetInt("sumcoins",numcoins - 5);
 				
-				int temp1 = PlayerPrefs.GetInt("sumcoins",0); 
-				numofCoins = temp1.ToString();
+				numofCoins = PlayerPrefs.GetInt("sumcoins",0).ToString();
 				
 				soundobj.audio.Play();
-				item3 = PlayerPrefs.GetInt("YsPills",0);
-				PlayerPrefs.SetInt("YsPills",item3 + 1);
+				int sPills = PlayerPrefs.GetInt("YsPills",0);
+				PlayerPrefs.SetInt("YsPills",sPills + 1);
 				
 			}
 			
 		}
 
 		//case D
-		if (GUI.Button (new Rect (Screen.width / 4 + 400, 420, 200, 50), butttex2)) {   
+		if (GUI.Button (new Rect (Screen.width / 4 + 400, 420, 200, 50), pricetext)) {   
 			if ( numcoins >= 5 ) {
 				
 				PlayerPrefs.SetInt("sumcoins",numcoins - 5);
 				
-				int temp1 = PlayerPrefs.GetInt("sumcoins",0); 
-				numofCoins = temp1.ToString();
+				numofCoins = PlayerPrefs.GetInt("sumcoins",0).ToString();
 				
 				soundobj.audio.Play();
-				 item4 = PlayerPrefs.GetInt("YdPills",0);
-				PlayerPrefs.SetInt("YdPills",item4 + 1);
+				 int dPills = PlayerPrefs.GetInt("YdPills",0);
+				PlayerPrefs.SetInt("YdPills",dPills + 1);
 				
 			}
 			
@@ -98,17 +86,16 @@ public class plane : UnityEngine.MonoBehaviour {
 
 		//case E
 
-		if (GUI.Button (new Rect (Screen.width / 4 + 610, 420, 200, 50), butttex2)) {   
+		if (GUI.Button (new Rect (Screen.width / 4 + 610, 420, 200, 50), pricetext)) {   
 			if ( numcoins >= 5 ) {
 				
 				PlayerPrefs.SetInt("sumcoins",numcoins - 5);
 				
-				int temp1 = PlayerPrefs.GetInt("sumcoins",0); 
-				numofCoins = temp1.ToString();
+				numofCoins = PlayerPrefs.GetInt("sumcoins",0).ToString();
 				
 				soundobj.audio.Play();
-				item5 = PlayerPrefs.GetInt("YePills",0);
-				PlayerPrefs.SetInt("YePills",item5 + 1);
+				int ePills = PlayerPrefs.GetInt("YePills",0);
+				PlayerPrefs.SetInt("YePills",ePills + 1);
 				
 			}
 			
