@@ -16,7 +16,6 @@ public class Yoyosize : MonoBehaviour {
 	int yoyoMaxFatnessLevel = 10;
 	private int foodLevel ;
 	int foodMaxLevel = 10;
-	private int sign;
 	
 	private void Start () {
 		initializeCharacter();
@@ -106,12 +105,12 @@ public class Yoyosize : MonoBehaviour {
 			}
 			switchYoyoFatness(newFatnessLevel);
 			
-			sign++;
+			foodLevel++;
 			//Set timeTracker back to 0
 			timeTracker = 0.0f;
 			
 			//The foodes will disappear every 1 sec
-			GameObject food = GameObject.Find ("Food"+ sign);
+			GameObject food = GameObject.Find ("Food"+ foodLevel);
 			if (food != null) {
 				Destroy (food.gameObject);
 			}
